@@ -74,7 +74,7 @@ public class sHex
         }
 
         //ファイルオープン
-        FileStream fs = new FileStream(FileName, FileMode.Open);
+        FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
         BinaryReader br = new BinaryReader(fs);
         MemoryStream ms = new MemoryStream();
 

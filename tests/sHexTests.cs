@@ -57,6 +57,9 @@ public class sHexTests
     {
         string output = Run(new byte[] { 0x00, 0x0a, 0xff }, "-header", "<", "-footer", ">", "-derim", ",");
         Assert.Equal("<00>,<0a>,<ff>", output);
+        // A running program's file can't be opened for writing, so the dump must open it for reading.
+        string running = Environment.ProcessPath;
+        Assert.Equal(2 * new FileInfo(running).Length, Capture(new string[] { "-filename", running }).Length);
     }
 
     [Fact]
