@@ -55,10 +55,8 @@ public class sHex
                         line = 0;
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    string s;
-                    s = e.ToString();
                     line = 0;
                 }
             }
@@ -88,9 +86,8 @@ public class sHex
                 ms.WriteByte(br.ReadByte());
             }
         }
-        catch (EndOfStreamException e)
+        catch (EndOfStreamException)
         {
-            string s = e.ToString();
         }
         //ファイルクローズ
         br.Close();
