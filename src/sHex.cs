@@ -127,7 +127,7 @@ public class sHex
             Console.Write(header);
             // ToString("x") gives a single digit below 0x10, so 0x0a would print as "a" without
             // this padding.
-            if (b[i] < (byte)0x10)
+            if (b[i] < 0x10)
             {
                 Console.Write("0");
             }
